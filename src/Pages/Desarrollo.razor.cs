@@ -99,14 +99,14 @@ namespace cf_Perfil.Pages
 
         /// <summary>
         /// Only "x" and "y" are handled; any other value throws SwitchExpressionException. For x,
-        /// offset 0 gives 10°, 500 gives 0 and 1000 or more gives -10. For y, 500 gives 0, 750 or
-        /// more gives 10 and 250 or less gives -10.
+        /// offset 0 gives 10°, 500 gives 0 and 1000 or more gives -10. For y, centred on the 500px
+        /// card, 0 gives -10°, 250 gives 0 and 500 or more gives 10.
         /// </summary>
         public double GetDegree(double number, string dimension)
         {
             return dimension switch
             {
-                "y" => Math.Clamp((number - 500) / 250, -1, 1) * 10,
+                "y" => Math.Clamp((number - 250) / 250, -1, 1) * 10,
                 "x" => -Math.Clamp((number - 500) / 500, -1, 1) * 10,
             };
         }

@@ -255,17 +255,22 @@ namespace cf_Perfil.Pages
                     content.OpenElement(0, "div");
                     content.AddAttribute(1, "class", "d-flex justify-center mb-4");
                     content.OpenComponent<MudAvatar>(2);
-                    content.AddAttribute(3, "Image", AvatarImageLink);
                     content.AddAttribute(4, "Style", "height:100px; width:100px;");
                     content.AddAttribute(5, "ChildContent", (RenderFragment)(avatar =>
                     {
                         // The icon is only added while there is no image link. Otherwise the
-                        // MudAvatar shows the image with no child content.
+                        // MudAvatar holds the image.
                         if (AvatarImageLink == null)
                         {
                             avatar.OpenComponent<MudIcon>(0);
                             avatar.AddAttribute(1, "Icon", AvatarIcon);
                             avatar.AddAttribute(2, "Size", Size.Large);
+                            avatar.CloseComponent();
+                        }
+                        else
+                        {
+                            avatar.OpenComponent<MudImage>(3);
+                            avatar.AddAttribute(4, "Src", AvatarImageLink);
                             avatar.CloseComponent();
                         }
                     }));

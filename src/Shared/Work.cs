@@ -80,7 +80,12 @@ namespace cf_Perfil.Shared
                 card.AddAttribute(3, "CardHeaderAvatar", (RenderFragment)(avatar =>
                 {
                     avatar.OpenComponent<MudAvatar>(4);
-                    avatar.AddAttribute(5, "Image", "img/Foto.JPG");
+                    avatar.AddAttribute(5, "ChildContent", (RenderFragment)(photo =>
+                    {
+                        photo.OpenComponent<MudImage>(0);
+                        photo.AddAttribute(1, "Src", "img/Foto.JPG");
+                        photo.CloseComponent();
+                    }));
                     avatar.AddAttribute(6, "Style", "height:70px; width:70px;");
                     avatar.AddAttribute(7, "Class", "ma-2");
                     avatar.CloseComponent();
@@ -95,8 +100,7 @@ namespace cf_Perfil.Shared
                 card.OpenComponent<MudCardContent>(9);
                 card.AddAttribute(10, "ChildContent", (RenderFragment)(content =>
                 {
-                    // The text is rendered exactly as written, including its last character.
-                    AddText(content, Typo.h5, "Ingeniero de Sistemas, +5 años de experiencia Full Stack developer en WebApps, Servicios API y aplicaciones de escritorio.t");
+                    AddText(content, Typo.h5, "Ingeniero de Sistemas, +5 años de experiencia Full Stack developer en WebApps, Servicios API y aplicaciones de escritorio.");
                     // The \r\n separators are part of the content string. Whether they show as
                     // line breaks depends on the page's CSS white-space handling.
                     AddText(content, Typo.body2,
