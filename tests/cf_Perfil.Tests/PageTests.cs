@@ -75,12 +75,16 @@ namespace cf_Perfil.Tests
         }
 
         [Fact]
-        public void MainLayoutShowsTheMenuAroundThePage()
+        public void MainLayoutShowsTheMenuAroundThePageAndItsGroupsOpen()
         {
             var cut = Render<MainLayout>(p => p.Add(l => l.Body, (RenderFragment)(b => b.AddContent(0, "cuerpo de prueba"))));
             Assert.Contains("cuerpo de prueba", cut.Find(".mud-main-content").TextContent);
             var links = cut.FindAll(".mud-drawer a").Select(a => a.GetAttribute("href")).ToList();
             Assert.Contains("/Mateo", links);
+            var group = cut.Find("nav[aria-label='Ejemplos Prototipo'] [aria-expanded]");
+            Assert.Equal("false", group.GetAttribute("aria-expanded"));
+            group.Click();
+            Assert.Equal("true", cut.Find("nav[aria-label='Ejemplos Prototipo'] [aria-expanded]").GetAttribute("aria-expanded"));
         }
     }
 }
