@@ -8,7 +8,7 @@ using System;
 namespace cf_Perfil.Pages
 {
     [Route("/Desarrollo")]
-    public class Desarrollo : ComponentBase
+    public class Desarrollo : ComponentBase, IDisposable
     {
         [Inject]
         private ISnackbar Snackbar { get; set; }
@@ -88,13 +88,18 @@ namespace cf_Perfil.Pages
             timer.Elapsed += (o, args) => { animate = true; };
         }
 
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+
         /// <summary>
         /// x goes into rotateY and y into rotateX, so horizontal pointer position turns the card
         /// around its vertical axis.
         /// </summary>
         public string TransformToCss(double x, double y)
         {
-            return $"transform: rotateY({x}deg) rotateX({y}deg);";
+            return FormattableString.Invariant($"transform: rotateY({x}deg) rotateX({y}deg);");
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using System;
 namespace cf_Perfil.Pages
 {
     [Route("/Desarrollo3D")]
-    public class Desarrollo3D : ComponentBase
+    public class Desarrollo3D : ComponentBase, IDisposable
     {
         [Inject]
         private ISnackbar Snackbar { get; set; }
@@ -82,9 +82,14 @@ namespace cf_Perfil.Pages
             timer.Elapsed += (o, args) => { animate = true; };
         }
 
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+
         public string TransformToCss(double x, double y)
         {
-            return $"transform: rotateY({x}deg) rotateX({y}deg);";
+            return FormattableString.Invariant($"transform: rotateY({x}deg) rotateX({y}deg);");
         }
 
         /// <summary>

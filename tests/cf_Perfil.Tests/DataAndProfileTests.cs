@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -90,6 +91,9 @@ namespace cf_Perfil.Tests
             Assert.Contains("rotateX(-10deg)", cut.Find("div.cardMovil").GetAttribute("style"));
             cut.Find("div.cardMovil").PointerMove(new PointerEventArgs { OffsetX = 500, OffsetY = 500 });
             Assert.Contains("rotateX(10deg)", cut.Find("div.cardMovil").GetAttribute("style"));
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            cut.Find("div.cardMovil").PointerMove(new PointerEventArgs { OffsetX = 125, OffsetY = 375 });
+            Assert.Contains("rotateY(7.5deg) rotateX(5deg)", cut.Find("div.cardMovil").GetAttribute("style"));
         }
     }
 }

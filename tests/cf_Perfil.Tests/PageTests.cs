@@ -5,6 +5,7 @@ using cf_Perfil.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Xunit;
@@ -51,6 +52,10 @@ namespace cf_Perfil.Tests
             Assert.EndsWith("transform: rotateY(-10deg) rotateX(10deg);", cut.Find("div.cardMovil").GetAttribute("style"));
             cut.Find("div.cardMovil").PointerOut();
             Assert.Equal("transform: rotateY(0deg) rotateX(0deg);transition: 1s;", cut.Find("div.cardMovil").GetAttribute("style"));
+            // A comma-decimal culture must still give CSS with a decimal point.
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            cut.Find("div.cardMovil").PointerMove(new PointerEventArgs { OffsetX = 125, OffsetY = 375 });
+            Assert.EndsWith("transform: rotateY(7.5deg) rotateX(5deg);", cut.Find("div.cardMovil").GetAttribute("style"));
         }
 
         [Fact]
